@@ -1,0 +1,59 @@
+using UnityEngine;
+
+/// <summary>
+/// Middle gate. It only records which cars have entered it. Its flags are cleared by checkpoint1,
+/// either when a lap is counted or when the car re-enters the start gate.
+/// </summary>
+public class checkpoint2 : MonoBehaviour {
+	public bool flag1,
+	ai1,
+	ai2,
+	ai3,
+	ai4,
+	ai5,
+	ai6,
+	ai7;
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	void OnTriggerEnter(Collider col)
+	{
+		if(col.gameObject.tag == "car")
+		{
+			flag1 = true;
+		}
+		if(col.gameObject.tag == "AI1")
+		{
+			ai1 = true;
+		}
+		if(col.gameObject.tag == "AI2")
+		{
+			ai2 = true;
+		}
+		if(col.gameObject.tag == "AI3")
+		{
+			ai3 = true;
+		}
+		if(col.gameObject.tag == "AI4")
+		{
+			ai4 = true;
+		}
+		if(col.gameObject.tag == "AI5")
+		{
+			ai5 = true;
+		}
+		if(col.gameObject.tag == "AI6")
+		{
+			ai6 = true;
+		}
+		if(col.gameObject.tag == "AI7")
+		{
+			ai7 = true;
+		}
+	}
+}

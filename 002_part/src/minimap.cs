@@ -1,0 +1,34 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class minimap : MonoBehaviour
+{
+	public GameObject target = null;
+
+	public minimap()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	/// <summary>
+	/// Follows the target only along z; x and y keep their placed values.
+	/// </summary>
+	public virtual void Update()
+	{
+		// Reads the target each frame, so target must be assigned.
+		float coordinates = this.target.transform.position.z;
+		Vector3 pos = this.transform.position;
+		pos.z = coordinates;
+		Vector3 value;
+		this.transform.position = value = pos;
+	}
+
+	public virtual void Main()
+	{
+	}
+}
