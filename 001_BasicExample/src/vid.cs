@@ -119,7 +119,7 @@ public class vid : MonoBehaviour
     
 
 
-	void Destroy()
+	void OnDestroy()
 	{
 		Everyplay.StopRecording();
         Everyplay.FaceCamRecordingPermission -= FaceCamRecordingPermission;

@@ -116,7 +116,7 @@ public class vide : MonoBehaviour
     
 
 
-	void Destroy()
+	void OnDestroy()
 	{
 		Everyplay.StopRecording();
         Everyplay.FaceCamRecordingPermission -= FaceCamRecordingPermission;

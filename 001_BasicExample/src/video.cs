@@ -119,7 +119,7 @@ public class video : MonoBehaviour
     
 
 
-	void Destroy()
+	void OnDestroy()
 	{
 		Everyplay.StopRecording();
         Everyplay.FaceCamRecordingPermission -= FaceCamRecordingPermission;

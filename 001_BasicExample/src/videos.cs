@@ -103,7 +103,7 @@ public class videos : MonoBehaviour {
 
 		
 	}
-	void Destroy(){
+	void OnDestroy(){
 		Everyplay.StopRecording();
 		Everyplay.FaceCamRecordingPermission -= FaceCamRecordingPermission;
 	}

@@ -103,7 +103,7 @@ public class vides : MonoBehaviour {
 
 		
 	}
-	void Destroy(){
+	void OnDestroy(){
 		Everyplay.StopRecording();
 		Everyplay.FaceCamRecordingPermission -= FaceCamRecordingPermission;
 	}
