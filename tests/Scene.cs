@@ -32,3 +32,11 @@ public abstract class Scene
 
 	protected static void Enter(Component gate, Collider car) => gate.gameObject.SendMessage("OnTriggerEnter", car);
 }
+
+public static class Screens
+{
+	/// <summary>A click at a point given as fractions of the screen.</summary>
+	public static void ClickAt(float x, float y) => Host.Click(Screen.width * x, Screen.height * y);
+
+	public static bool Shows(string text) => GUI.drawn.Exists(d => d.text == text);
+}
