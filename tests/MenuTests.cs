@@ -132,10 +132,12 @@ public class MenuTests : Scene
 			PlayerPrefs.SetInt("f1car1", chosen);
 			var targets = Enumerable.Range(1, 20).Select(i => Object("model" + i)).ToArray();
 			targets[4].SetActive(false);
-			var choose = Add<choose>();
+			GameObject level = Object("level");
+			level.SetActive(false);
+			var choose = level.AddComponent<choose>();
 			for (int i = 1; i <= 20; i++)
 				typeof(choose).GetField("target" + i).SetValue(choose, targets[i - 1]);
-			Host.Frame(0.1f);
+			level.SetActive(true);
 			var expected = Enumerable.Range(1, 20).Select(i => chosen is >= 1 and <= 20 ? i == chosen : i != 5);
 			Assert.Equal(expected, targets.Select(t => t.activeInHierarchy));
 		}
@@ -145,8 +147,11 @@ public class MenuTests : Scene
 	public void TheMusicSliderSavesItsValueAndItsButtonsMuteAndUnmute()
 	{
 		PlayerPrefs.SetFloat("music", 0.4f);
-		var volume = Add<slider>();
+		GameObject settings = Object("settings");
+		settings.SetActive(false);
+		var volume = settings.AddComponent<slider>();
 		volume.musicslider = Add<Slider>();
+		settings.SetActive(true);
 		Host.Frame(0.1f);
 		Assert.Equal(0.4f, volume.musicslider.value);
 		volume.musicslider.value = 0.6f;

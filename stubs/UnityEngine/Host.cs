@@ -1,6 +1,8 @@
 // The host's part of the engine stand-in: the scene, the frame loop and the input a device would
 // give. The engine can't run here; the example and the tests lay a scene out with these calls and run
-// frames. One frame: Awake (for behaviours active for the first time), Start, FixedUpdate per
+// frames. Awake runs when a behaviour first becomes active: at AddComponent on an active object, else
+// when it is activated (a host sets a script's fields first on an inactive object, as the engine's
+// scene load does). One frame: Awake (for any still waiting), Start, FixedUpdate per
 // Time.fixedDeltaTime step, Update, due invokes and coroutines, LateUpdate, one OnGUI pass, then a
 // level load asked for in the frame.
 using System;
@@ -81,11 +83,7 @@ namespace UnityEngine
 			clock += Time.deltaTime;
 			Time.time = (float)clock;
 			Everyplay.AnswerPermissionRequest();
-			foreach (MonoBehaviour b in Behaviours().Where(b => !b.awoken && b.gameObject.activeInHierarchy))
-			{
-				b.awoken = true;
-				Call(b, "Awake", null);
-			}
+			objects.ToList().ForEach(Wake);
 			foreach (MonoBehaviour b in Behaviours().Where(b => !b.started && Live(b)))
 			{
 				b.started = true;
@@ -110,6 +108,19 @@ namespace UnityEngine
 			frame++;
 			if (levelToLoad is int level)
 				Load(level);
+		}
+
+		/// <summary>Runs Awake on the object's behaviours and its children's that are active for the first time.</summary>
+		internal static void Wake(GameObject o)
+		{
+			if (!o.activeInHierarchy)
+				return;
+			foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>().Where(b => !b.awoken).ToList())
+			{
+				b.awoken = true;
+				Call(b, "Awake", null);
+			}
+			o.transform.children.ToList().ForEach(child => Wake(child.gameObject));
 		}
 
 		internal static void RequestLoad(int level) => levelToLoad = level;

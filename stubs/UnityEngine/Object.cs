@@ -35,6 +35,7 @@ namespace UnityEngine
 					behaviour.awoken = behaviour.started = false;
 				copy.components.Add(clone);
 			}
+			Host.Wake(copy);
 			return original is GameObject ? copy : copy.components[source.components.IndexOf((Component)original)];
 		}
 	}
@@ -57,13 +58,18 @@ namespace UnityEngine
 
 		public bool activeInHierarchy => activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
-		public void SetActive(bool value) => activeSelf = value;
+		public void SetActive(bool value)
+		{
+			activeSelf = value;
+			Host.Wake(this);
+		}
 
 		public void SetActiveRecursively(bool state)
 		{
 			activeSelf = state;
 			foreach (Transform child in transform.children)
 				child.gameObject.SetActiveRecursively(state);
+			Host.Wake(this);
 		}
 
 		public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
@@ -84,6 +90,7 @@ namespace UnityEngine
 			var component = (Component)Activator.CreateInstance(type);
 			component.gameObject = this;
 			components.Add(component);
+			Host.Wake(this);
 			return component;
 		}
 
