@@ -37,10 +37,13 @@ public class InRaceTests : Scene
 		Host.Frame(0.1f);
 	}
 
-	[Fact]
-	public void TheTenthBumpThrowsTheTyresAndEndsTheRace()
+	[Theory]
+	[InlineData("Amazon AFTB", true)]
+	[InlineData("Amazon AFTM", true)]
+	[InlineData("PC", false)]
+	public void TheTenthBumpThrowsTheTyresAndEndsTheRace(string model, bool focused)
 	{
-		SystemInfo.deviceModel = "Amazon AFTB";
+		SystemInfo.deviceModel = model;
 		Everyplay.StartRecording();
 		LayOutCrash();
 		for (int i = 1; i <= 10; i++)
@@ -57,7 +60,7 @@ public class InRaceTests : Scene
 		Assert.False(Everyplay.IsRecording);
 		Assert.True(crash.bk.activeInHierarchy && crash.menu2.activeInHierarchy);
 		Assert.True(Shows("You Have Been Smashed....!!!") && Shows("Game Over...!!!"));
-		Assert.Same(crash.mainmenu2, EventSystem.current.currentSelectedGameObject);
+		Assert.Equal(focused, EventSystem.current.currentSelectedGameObject == crash.mainmenu2);
 		ClickAt(0.25f, 0.8f);
 		Host.Frame(0.1f);
 		ClickAt(0.7f, 0.8f);
