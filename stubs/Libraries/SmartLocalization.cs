@@ -15,8 +15,7 @@ namespace SmartLocalization
 		static LanguageManager instance;
 		Dictionary<string, string> texts = new Dictionary<string, string>();
 
-		/// <summary>Host: where the language files are.</summary>
-		public static string LanguageFolder { get; set; } = Path.Combine(AppContext.BaseDirectory, "Languages");
+		static readonly string LanguageFolder = Path.Combine(AppContext.BaseDirectory, "Languages");
 
 		/// <summary>Created on first use, with the default language loaded.</summary>
 		public static LanguageManager Instance

@@ -14,7 +14,6 @@ namespace UnityEngine
 	{
 		/// <summary>The frame's seconds times timeScale; inside FixedUpdate the fixed step.</summary>
 		public static float deltaTime { get; internal set; }
-		public static float time { get; internal set; }
 		public static float timeScale { get; set; } = 1;
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 	}

@@ -38,7 +38,7 @@ namespace UnityEngine
 			clock = fixedClock = 0;
 			levelToLoad = null;
 			QuitRequested = false;
-			Time.deltaTime = Time.time = 0;
+			Time.deltaTime = 0;
 			Time.timeScale = 1;
 			Time.fixedDeltaTime = 0.02f;
 			Application.loadedLevel = 0;
@@ -81,7 +81,6 @@ namespace UnityEngine
 		{
 			Time.deltaTime = seconds * Time.timeScale;
 			clock += Time.deltaTime;
-			Time.time = (float)clock;
 			Everyplay.AnswerPermissionRequest();
 			objects.ToList().ForEach(Wake);
 			foreach (MonoBehaviour b in Behaviours().Where(b => !b.started && Live(b)))

@@ -43,9 +43,9 @@ namespace UnityEngine
 				float b = Vector3.Dot(fromCentre, d), disc = b * b - Vector3.Dot(fromCentre, fromCentre) + c.radius * c.radius;
 				if (disc < 0)
 					continue;
-				float t = -b - (float)Math.Sqrt(disc);
+				float root = (float)Math.Sqrt(disc), t = -b - root;
 				if (t < 0)
-					t = -b + (float)Math.Sqrt(disc);
+					t = -b + root;
 				if (t < 0 || t > maxDistance || (hitInfo.collider != null && t >= hitInfo.distance))
 					continue;
 				Vector3 point = origin + d * t;
