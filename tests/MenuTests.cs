@@ -188,7 +188,7 @@ public class MenuTests : Scene
 		Assert.True(StartApp.StartAppWrapper.AdLoaded);
 		pause.restart();
 		Host.Frame(0.1f);
-		Assert.Equal("Level 3", Application.loadedLevelName);
+		Assert.Equal(("Level 3", 1f), (Application.loadedLevelName, Time.timeScale));
 		Assert.False(pause);
 		LayOut();
 		pause.home();

@@ -31,6 +31,7 @@ public class home2 : MonoBehaviour {
 		StartApp.StartAppWrapper.loadAd ();
 	}
 	public void restart(){
+		Time.timeScale=1;
 		Application.LoadLevel (Application.loadedLevel);
 	}
 }
