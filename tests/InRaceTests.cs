@@ -122,26 +122,35 @@ public class InRaceTests : Scene
 		Assert.Equal(new[] { true, false, false }, Shown());
 	}
 
-	ainew LayOutAvoidance(string rivalTag, float rivalZ)
+	ainew LayOutAvoidance(string rivalTag, float rivalZ, float rivalX = 1, string ownTag = null)
 	{
-		var ai = Add<ainew>("AI car");
+		var ai = Add<ainew>("AI car", ownTag ?? "Untagged");
+		if (ownTag != null)
+			ai.gameObject.AddComponent<Collider>().radius = 1;
 		ai.dist = 10;
 		ai.vc = Add<VehicleControl>();
 		ai.frontpoint = Object("front");
 		ai.frontpoint.transform.position = new Vector3(0, 0, 2);
 		Collider rival = Add<Collider>("rival", rivalTag);
-		rival.transform.position = new Vector3(1, 0, rivalZ);
+		rival.transform.position = new Vector3(rivalX, 0, rivalZ);
 		rival.radius = 1.5f;
 		Host.Frame(0.5f);
 		return ai;
 	}
 
 	[Fact]
-	public void AvoidanceBrakesAndTurnsAwayFromARivalAhead()
+	public void AvoidanceBrakesAndTurnsAwayFromARivalButNotFromItself()
 	{
 		var ai = LayOutAvoidance("AI6", 8);
 		Assert.Equal(-0.01f, ai.vc.accel);
 		Assert.InRange(ai.transform.eulerAngles.y, 181, 359);
+		Host.Reset();
+		ai = LayOutAvoidance("AI2", 14, ownTag: "AI5");
+		Assert.Equal((0f, 0f), (ai.vc.accel, ai.transform.eulerAngles.y));
+		Host.Reset();
+		ai = LayOutAvoidance("AI2", 0, rivalX: -4, ownTag: "AI5");
+		Assert.Equal(-0.01f, ai.vc.accel);
+		Assert.InRange(ai.transform.eulerAngles.y, 1, 179);
 	}
 
 	[Theory]
@@ -180,6 +189,8 @@ public class InRaceTests : Scene
 		Assert.InRange(Steer(obstacle: true, ownCollider: false).eulerAngles.y, 45, 180);
 		Host.Reset();
 		Assert.Equal(22.5f, Steer(obstacle: false, ownCollider: true).eulerAngles.y, 2);
+		Host.Reset();
+		Assert.InRange(Steer(obstacle: true, ownCollider: true).eulerAngles.y, 45, 180);
 	}
 
 	[Fact]

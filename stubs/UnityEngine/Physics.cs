@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's physics and scene components (Physics, Ray, RaycastHit, Collider,
 // Collision, Rigidbody, ParticleSystem, Camera, Renderer, Material, AudioSource) and the script
 // attributes. A plain stand-in: a collider is a sphere around its transform, a ray that starts
-// inside one meets its far side, and a camera projects orthographically.
+// inside one does not meet it (as in the engine), and a camera projects orthographically.
 using System;
 using System.Linq;
 
@@ -40,12 +40,11 @@ namespace UnityEngine
 			foreach (Collider c in Host.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled))
 			{
 				Vector3 fromCentre = origin - c.transform.position;
-				float b = Vector3.Dot(fromCentre, d), disc = b * b - Vector3.Dot(fromCentre, fromCentre) + c.radius * c.radius;
-				if (disc < 0)
+				float b = Vector3.Dot(fromCentre, d), outside = Vector3.Dot(fromCentre, fromCentre) - c.radius * c.radius, disc = b * b - outside;
+				// A sphere that holds the origin is skipped; from outside, the near side is the first hit.
+				if (outside <= 0 || disc < 0)
 					continue;
-				float root = (float)Math.Sqrt(disc), t = -b - root;
-				if (t < 0)
-					t = -b + root;
+				float t = -b - (float)Math.Sqrt(disc);
 				if (t < 0 || t > maxDistance || (hitInfo.collider != null && t >= hitInfo.distance))
 					continue;
 				Vector3 point = origin + d * t;
