@@ -122,15 +122,17 @@ public class InRaceTests : Scene
 		Assert.Equal(new[] { true, false, false }, Shown());
 	}
 
-	ainew LayOutAvoidance(string rivalTag, float rivalZ, float rivalX = 1, string ownTag = null)
+	ainew LayOutAvoidance(string rivalTag, float rivalZ, float rivalX = 1, string ownTag = null, float yaw = 0)
 	{
 		var ai = Add<ainew>("AI car", ownTag ?? "Untagged");
+		ai.transform.rotation = Quaternion.Euler(0, yaw, 0);
 		if (ownTag != null)
 			ai.gameObject.AddComponent<Collider>().radius = 1;
 		ai.dist = 10;
 		ai.vc = Add<VehicleControl>();
 		ai.frontpoint = Object("front");
-		ai.frontpoint.transform.position = new Vector3(0, 0, 2);
+		ai.frontpoint.transform.rotation = ai.transform.rotation;
+		ai.frontpoint.transform.position = ai.transform.rotation * new Vector3(0, 0, 2);
 		Collider rival = Add<Collider>("rival", rivalTag);
 		rival.transform.position = new Vector3(rivalX, 0, rivalZ);
 		rival.radius = 1.5f;
@@ -151,6 +153,10 @@ public class InRaceTests : Scene
 		ai = LayOutAvoidance("AI2", 0, rivalX: -4, ownTag: "AI5");
 		Assert.Equal(-0.01f, ai.vc.accel);
 		Assert.InRange(ai.transform.eulerAngles.y, 1, 179);
+		Host.Reset();
+		ai = LayOutAvoidance("AI3", -6, rivalX: 0, yaw: 90);
+		Assert.Equal(-0.01f, ai.vc.accel);
+		Assert.InRange(ai.transform.eulerAngles.y, 1, 89);
 	}
 
 	[Theory]

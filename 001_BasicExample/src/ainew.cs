@@ -19,9 +19,9 @@ public class ainew : MonoBehaviour
 	void Update ()
 	{
 		RaycastHit hit;
-		Ray front = new Ray (frontpoint.transform.position, Vector3.forward);
-		Ray right = new Ray (transform.position, Vector3.right);
-		Ray left = new Ray (transform.position, Vector3.left);
+		Ray front = new Ray (frontpoint.transform.position, frontpoint.transform.TransformDirection (Vector3.forward));
+		Ray right = new Ray (transform.position, transform.TransformDirection (Vector3.right));
+		Ray left = new Ray (transform.position, transform.TransformDirection (Vector3.left));
 
 		Vector3 forward = frontpoint.transform.TransformDirection (Vector3.forward) * 10;
 		Vector3 leftt = frontpoint.transform.TransformDirection (Vector3.left) * 5;
