@@ -67,6 +67,9 @@ public class result : MonoBehaviour {
 		}
 
 		
+		// The clock counts here, once a frame; OnGUI runs several times a frame.
+		if(going == true)
+			tymer2 += Time.deltaTime; //time since last frame
 		arrange();
 	}
 	void arrange()
@@ -117,7 +120,6 @@ public class result : MonoBehaviour {
 		if(going == true)
 		{
 			string niceTime = string.Empty;
-		tymer2 += Time.deltaTime; //time since last frame
         float seconds = tymer2%60; //gives us seconds as a number, between 0-59
         float minutes = tymer2/60;
 		// Only arguments 1 and 2 are shown. For example, tymer2 = 125.4 gives minutes 2 and

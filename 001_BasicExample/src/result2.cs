@@ -76,6 +76,9 @@ public class result2 : MonoBehaviour {
 		}
 
 		
+		// The clock counts here, once a frame; OnGUI runs several times a frame.
+		if(chalo == true)
+			tymer += Time.deltaTime; //time since last frame
 		arrange();
 	}
 	void arrange()
@@ -126,7 +129,6 @@ public class result2 : MonoBehaviour {
 		if(chalo == true)
 		{
 			string niceTime = string.Empty;
-		tymer += Time.deltaTime; //time since last frame
         float seconds = tymer%60; //gives us seconds as a number, between 0-59
         float minutes = tymer/60;
 		// Format indexes 1 and 2 are minutes and seconds. For example, tymer = 61.9 gives "01:01".
