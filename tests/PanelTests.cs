@@ -96,7 +96,6 @@ public class PanelTests : Scene
 		OpenPanel();
 		Press(0.3f, 0.7f);
 		Host.Frame(0.1f);
-		Press(0.3f, 0.7f);
 		Assert.True(Everyplay.FaceCamIsSessionRunning());
 		Press(0.3f, 0.7f);
 		Assert.False(Everyplay.FaceCamIsSessionRunning());

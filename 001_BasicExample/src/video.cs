@@ -58,20 +58,22 @@ public class video : MonoBehaviour
     private bool camflag;
 
   	/// <summary>
-  	/// If the face-cam button was pressed before permission existed, the session starts here. The
-  	/// pending flag clears only once a session is confirmed running, so a later callback retries.
+  	/// If the face-cam button was pressed before permission existed, the session starts here once it
+  	/// is granted, and the panel shows the camera as on. The pending flag clears only once a session
+  	/// is confirmed running, so a later callback retries.
   	/// </summary>
   	void FaceCamRecordingPermission(bool granted)
   	{
     	faceCamPermissionGranted = granted;
 
-    	if (startFaceCamWhenPermissionGranted)
+    	if (startFaceCamWhenPermissionGranted && granted)
     	{
       		Everyplay.FaceCamStartSession();
       
 			if (Everyplay.FaceCamIsSessionRunning())
 			{
 				startFaceCamWhenPermissionGranted = false;
+				camflag = true;
 			}
     	}
   	}

@@ -57,11 +57,12 @@ public class videos : MonoBehaviour {
 	void FaceCamRecordingPermission (bool granted) {
 		faceCamPermissionGranted = granted;
 		
-		if (startFaceCamWhenPermissionGranted) {
+		if (startFaceCamWhenPermissionGranted && granted) {
 			Everyplay.FaceCamStartSession();
 			
 			if (Everyplay.FaceCamIsSessionRunning()) {
 				startFaceCamWhenPermissionGranted = false;
+				camflag = true;
 			}
 			
 		}
