@@ -930,7 +930,7 @@ public class change : MonoBehaviour {
 		}
 
 		if (car6.activeInHierarchy) {
-			ch [3].text = "Jubatus X100";
+			ch [3].text = "Jubatus F100";
 			if (PlayerPrefs.GetInt ("fcar4") == 1) {
 				ch [2].text = thisLanguageManager.GetTextValue("CAR OWNED");
 				virtualmoney.SetActive (false);
