@@ -265,7 +265,7 @@ public class InRaceTests : Scene
 		LayOutArrows(arrows, rivals);
 		Assert.Equal(rivals + 1, GUI.drawn.Count);
 		var me = GUI.drawn[0];
-		Assert.Equal((867.5f, 92.5f, 8f), (me.rect.x, me.rect.y, me.rect.width));
+		Assert.Equal((871f, 96f, 8f), (me.rect.x, me.rect.y, me.rect.width));
 		Assert.Equal((0f, -1f, 875f + 100f), (Round(me.matrix[0, 0]), Round(me.matrix[0, 1]), Round(me.matrix[0, 3])));
 		var rival = GUI.drawn[1];
 		Assert.Equal(1000 * (0.75f + (0.5f + 1 / 12.5f) * 0.25f) - 0.5f, rival.rect.x, 3);

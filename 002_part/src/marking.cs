@@ -51,9 +51,9 @@ public class marking : UnityEngine.MonoBehaviour
 			// and a pos of (0.5, 0.5) gives a pivot of (875, 100).
 			UnityEngine.Vector2 pivotPoint = new UnityEngine.Vector2(UnityEngine.Screen.width * (minimap.rect.x + pos.x * minimap.rect.width),UnityEngine.Screen.height * (1 - (minimap.rect.y + pos.y * minimap.rect.height)));
 			UnityEngine.GUIUtility.RotateAroundPivot(x,pivotPoint);
-			// The 8x8 rect's corner sits 7.5 pixels left of and above the pivot, so the pivot
-			// falls near its lower-right corner and the arrow swings around that point.
-			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width * (minimap.rect.x + pos.x * minimap.rect.width) - 7.5f,UnityEngine.Screen.height * (1 - (minimap.rect.y + pos.y * minimap.rect.height)) - 7.5f,8,8),meArrow);
+			// The 8x8 rect's corner sits 4 pixels left of and above the pivot, so the arrow is
+			// centred on that point and turns in place.
+			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width * (minimap.rect.x + pos.x * minimap.rect.width) - 4f,UnityEngine.Screen.height * (1 - (minimap.rect.y + pos.y * minimap.rect.height)) - 4f,8,8),meArrow);
 			UnityEngine.GUI.matrix = matrixBackup;
 			// The entries a1 to a10 repeat the same steps with aiarrow. Every field must be
 			// assigned, because an unassigned one throws here and the remaining arrows are skipped

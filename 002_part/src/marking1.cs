@@ -56,7 +56,7 @@ public class marking1 : MonoBehaviour
 			// Rotates the GUI matrix around the arrow's screen point so the texture spins in place
 			// rather than around the screen origin.
 			GUIUtility.RotateAroundPivot((float)deg, (Vector2)veccenterr);
-			GUI.DrawTexture(new Rect(Screen.width * (this.minimap.rect.x + Pmte.@x * this.minimap.rect.width) - 7.5f, Screen.height * (1 - (this.minimap.rect.y + Pmte.@y * this.minimap.rect.height)) - 7.5f, (float)8, (float)8), (Texture)this.meArrow);
+			GUI.DrawTexture(new Rect(Screen.width * (this.minimap.rect.x + Pmte.@x * this.minimap.rect.width) - 4f, Screen.height * (1 - (this.minimap.rect.y + Pmte.@y * this.minimap.rect.height)) - 4f, (float)8, (float)8), (Texture)this.meArrow);
 			// Restores the unrotated matrix before the next marker is placed.
 			GUI.matrix = mtxS;
 			// Each rival repeats the same steps: project, take the yaw, save the matrix, rotate
