@@ -33,15 +33,14 @@ public class marking : UnityEngine.MonoBehaviour
 	/// </summary>
 	public void OnGUI()
 	{
-		bool maskm = true;
 		// Nothing is drawn while the minimap camera is disabled.
-		if(minimap.enabled == maskm)
+		if(minimap.enabled)
 		{
 			// camera is the Camera on this GameObject, and its viewport runs from 0 to 1 across
 			// its view. Units outside that view get values outside 0 to 1 and are drawn outside
 			// minimap.rect, because nothing clamps them.
 			UnityEngine.Vector3 pos = camera.WorldToViewportPoint(me.transform.position);
-			float x = me.transform.eulerAngles.y - 180;
+			float angle = me.transform.eulerAngles.y - 180;
 			// RotateAroundPivot changes GUI.matrix for everything drawn afterwards. It is saved
 			// here and restored after each arrow so the rotations do not stack.
 			UnityEngine.Matrix4x4 matrixBackup = UnityEngine.GUI.matrix;
@@ -50,7 +49,7 @@ public class marking : UnityEngine.MonoBehaviour
 			// bottom-left. For example, a 1000x800 screen with a rect of (0.75, 0.75, 0.25, 0.25)
 			// and a pos of (0.5, 0.5) gives a pivot of (875, 100).
 			UnityEngine.Vector2 pivotPoint = new UnityEngine.Vector2(UnityEngine.Screen.width * (minimap.rect.x + pos.x * minimap.rect.width),UnityEngine.Screen.height * (1 - (minimap.rect.y + pos.y * minimap.rect.height)));
-			UnityEngine.GUIUtility.RotateAroundPivot(x,pivotPoint);
+			UnityEngine.GUIUtility.RotateAroundPivot(angle,pivotPoint);
 			// The 8x8 rect's corner sits 4 pixels left of and above the pivot, so the arrow is
 			// centred on that point and turns in place.
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width * (minimap.rect.x + pos.x * minimap.rect.width) - 4f,UnityEngine.Screen.height * (1 - (minimap.rect.y + pos.y * minimap.rect.height)) - 4f,8,8),meArrow);
@@ -59,74 +58,74 @@ public class marking : UnityEngine.MonoBehaviour
 			// assigned, because an unassigned one throws here and the remaining arrows are skipped
 			// for that call.
 			UnityEngine.Vector3 pos1 = camera.WorldToViewportPoint(a1.transform.position);
-			float x1 = a1.transform.eulerAngles.y - 180;
+			float angle1 = a1.transform.eulerAngles.y - 180;
 			UnityEngine.Matrix4x4 matrixBackup1 = UnityEngine.GUI.matrix;
 			UnityEngine.Vector2 pivotPoint1 = new UnityEngine.Vector2(UnityEngine.Screen.width * (minimap.rect.x + pos1.x * minimap.rect.width),UnityEngine.Screen.height * (1 - (minimap.rect.y + pos1.y * minimap.rect.height)));
-			UnityEngine.GUIUtility.RotateAroundPivot(x1,pivotPoint1);
+			UnityEngine.GUIUtility.RotateAroundPivot(angle1,pivotPoint1);
 			// The 5x5 rect sits 0.5 pixels left of and 7.5 pixels above the pivot.
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width * (minimap.rect.x + pos1.x * minimap.rect.width) - 0.5f,UnityEngine.Screen.height * (1 - (minimap.rect.y + pos1.y * minimap.rect.height)) - 7.5f,5,5),aiarrow);
 			UnityEngine.GUI.matrix = matrixBackup1;
 			UnityEngine.Vector3 pos2 = camera.WorldToViewportPoint(a2.transform.position);
-			float x2 = a2.transform.eulerAngles.y - 180;
+			float angle2 = a2.transform.eulerAngles.y - 180;
 			UnityEngine.Matrix4x4 matrixBackup2 = UnityEngine.GUI.matrix;
 			UnityEngine.Vector2 pivotPoint2 = new UnityEngine.Vector2(UnityEngine.Screen.width * (minimap.rect.x + pos2.x * minimap.rect.width),UnityEngine.Screen.height * (1 - (minimap.rect.y + pos2.y * minimap.rect.height)));
-			UnityEngine.GUIUtility.RotateAroundPivot(x2,pivotPoint2);
+			UnityEngine.GUIUtility.RotateAroundPivot(angle2,pivotPoint2);
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width * (minimap.rect.x + pos2.x * minimap.rect.width) - 0.5f,UnityEngine.Screen.height * (1 - (minimap.rect.y + pos2.y * minimap.rect.height)) - 7.5f,5,5),aiarrow);
 			UnityEngine.GUI.matrix = matrixBackup2;
 			UnityEngine.Vector3 pos3 = camera.WorldToViewportPoint(a3.transform.position);
-			float x3 = a3.transform.eulerAngles.y - 180;
+			float angle3 = a3.transform.eulerAngles.y - 180;
 			UnityEngine.Matrix4x4 matrixBackup3 = UnityEngine.GUI.matrix;
 			UnityEngine.Vector2 pivotPoint3 = new UnityEngine.Vector2(UnityEngine.Screen.width * (minimap.rect.x + pos3.x * minimap.rect.width),UnityEngine.Screen.height * (1 - (minimap.rect.y + pos3.y * minimap.rect.height)));
-			UnityEngine.GUIUtility.RotateAroundPivot(x3,pivotPoint3);
+			UnityEngine.GUIUtility.RotateAroundPivot(angle3,pivotPoint3);
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width * (minimap.rect.x + pos3.x * minimap.rect.width) - 0.5f,UnityEngine.Screen.height * (1 - (minimap.rect.y + pos3.y * minimap.rect.height)) - 7.5f,5,5),aiarrow);
 			UnityEngine.GUI.matrix = matrixBackup3;
 			UnityEngine.Vector3 pos4 = camera.WorldToViewportPoint(a4.transform.position);
-			float x4 = a4.transform.eulerAngles.y - 180;
+			float angle4 = a4.transform.eulerAngles.y - 180;
 			UnityEngine.Matrix4x4 matrixBackup4 = UnityEngine.GUI.matrix;
 			UnityEngine.Vector2 pivotPoint4 = new UnityEngine.Vector2(UnityEngine.Screen.width * (minimap.rect.x + pos4.x * minimap.rect.width),UnityEngine.Screen.height * (1 - (minimap.rect.y + pos4.y * minimap.rect.height)));
-			UnityEngine.GUIUtility.RotateAroundPivot(x4,pivotPoint4);
+			UnityEngine.GUIUtility.RotateAroundPivot(angle4,pivotPoint4);
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width * (minimap.rect.x + pos4.x * minimap.rect.width) - 0.5f,UnityEngine.Screen.height * (1 - (minimap.rect.y + pos4.y * minimap.rect.height)) - 7.5f,5,5),aiarrow);
 			UnityEngine.GUI.matrix = matrixBackup4;
 			UnityEngine.Vector3 pos5 = camera.WorldToViewportPoint(a5.transform.position);
-			float x5 = a5.transform.eulerAngles.y - 180;
+			float angle5 = a5.transform.eulerAngles.y - 180;
 			UnityEngine.Matrix4x4 matrixBackup5 = UnityEngine.GUI.matrix;
 			UnityEngine.Vector2 pivotPoint5 = new UnityEngine.Vector2(UnityEngine.Screen.width * (minimap.rect.x + pos5.x * minimap.rect.width),UnityEngine.Screen.height * (1 - (minimap.rect.y + pos5.y * minimap.rect.height)));
-			UnityEngine.GUIUtility.RotateAroundPivot(x5,pivotPoint5);
+			UnityEngine.GUIUtility.RotateAroundPivot(angle5,pivotPoint5);
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width * (minimap.rect.x + pos5.x * minimap.rect.width) - 0.5f,UnityEngine.Screen.height * (1 - (minimap.rect.y + pos5.y * minimap.rect.height)) - 7.5f,5,5),aiarrow);
 			UnityEngine.GUI.matrix = matrixBackup5;
 			UnityEngine.Vector3 pos6 = camera.WorldToViewportPoint(a6.transform.position);
-			float x6 = a6.transform.eulerAngles.y - 180;
+			float angle6 = a6.transform.eulerAngles.y - 180;
 			UnityEngine.Matrix4x4 matrixBackup6 = UnityEngine.GUI.matrix;
 			UnityEngine.Vector2 pivotPoint6 = new UnityEngine.Vector2(UnityEngine.Screen.width * (minimap.rect.x + pos6.x * minimap.rect.width),UnityEngine.Screen.height * (1 - (minimap.rect.y + pos6.y * minimap.rect.height)));
-			UnityEngine.GUIUtility.RotateAroundPivot(x6,pivotPoint6);
+			UnityEngine.GUIUtility.RotateAroundPivot(angle6,pivotPoint6);
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width * (minimap.rect.x + pos6.x * minimap.rect.width) - 0.5f,UnityEngine.Screen.height * (1 - (minimap.rect.y + pos6.y * minimap.rect.height)) - 7.5f,5,5),aiarrow);
 			UnityEngine.GUI.matrix = matrixBackup6;
 			UnityEngine.Vector3 pos7 = camera.WorldToViewportPoint(a7.transform.position);
-			float x7 = a7.transform.eulerAngles.y - 180;
+			float angle7 = a7.transform.eulerAngles.y - 180;
 			UnityEngine.Matrix4x4 matrixBackup7 = UnityEngine.GUI.matrix;
 			UnityEngine.Vector2 pivotPoint7 = new UnityEngine.Vector2(UnityEngine.Screen.width * (minimap.rect.x + pos7.x * minimap.rect.width),UnityEngine.Screen.height * (1 - (minimap.rect.y + pos7.y * minimap.rect.height)));
-			UnityEngine.GUIUtility.RotateAroundPivot(x7,pivotPoint7);
+			UnityEngine.GUIUtility.RotateAroundPivot(angle7,pivotPoint7);
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width * (minimap.rect.x + pos7.x * minimap.rect.width) - 0.5f,UnityEngine.Screen.height * (1 - (minimap.rect.y + pos7.y * minimap.rect.height)) - 7.5f,5,5),aiarrow);
 			UnityEngine.GUI.matrix = matrixBackup7;
 			UnityEngine.Vector3 pos8 = camera.WorldToViewportPoint(a8.transform.position);
-			float x8 = a8.transform.eulerAngles.y - 180;
+			float angle8 = a8.transform.eulerAngles.y - 180;
 			UnityEngine.Matrix4x4 matrixBackup8 = UnityEngine.GUI.matrix;
 			UnityEngine.Vector2 pivotPoint8 = new UnityEngine.Vector2(UnityEngine.Screen.width * (minimap.rect.x + pos8.x * minimap.rect.width),UnityEngine.Screen.height * (1 - (minimap.rect.y + pos8.y * minimap.rect.height)));
-			UnityEngine.GUIUtility.RotateAroundPivot(x8,pivotPoint8);
+			UnityEngine.GUIUtility.RotateAroundPivot(angle8,pivotPoint8);
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width * (minimap.rect.x + pos8.x * minimap.rect.width) - 0.5f,UnityEngine.Screen.height * (1 - (minimap.rect.y + pos8.y * minimap.rect.height)) - 7.5f,5,5),aiarrow);
 			UnityEngine.GUI.matrix = matrixBackup8;
 			UnityEngine.Vector3 pos9 = camera.WorldToViewportPoint(a9.transform.position);
-			float x9 = a9.transform.eulerAngles.y - 180;
+			float angle9 = a9.transform.eulerAngles.y - 180;
 			UnityEngine.Matrix4x4 matrixBackup9 = UnityEngine.GUI.matrix;
 			UnityEngine.Vector2 pivotPoint9 = new UnityEngine.Vector2(UnityEngine.Screen.width * (minimap.rect.x + pos9.x * minimap.rect.width),UnityEngine.Screen.height * (1 - (minimap.rect.y + pos9.y * minimap.rect.height)));
-			UnityEngine.GUIUtility.RotateAroundPivot(x9,pivotPoint9);
+			UnityEngine.GUIUtility.RotateAroundPivot(angle9,pivotPoint9);
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width * (minimap.rect.x + pos9.x * minimap.rect.width) - 0.5f,UnityEngine.Screen.height * (1 - (minimap.rect.y + pos9.y * minimap.rect.height)) - 7.5f,5,5),aiarrow);
 			UnityEngine.GUI.matrix = matrixBackup9;
 			UnityEngine.Vector3 pos10 = camera.WorldToViewportPoint(a10.transform.position);
-			float x10 = a10.transform.eulerAngles.y - 180;
+			float angle10 = a10.transform.eulerAngles.y - 180;
 			UnityEngine.Matrix4x4 matrixBackup10 = UnityEngine.GUI.matrix;
 			UnityEngine.Vector2 pivotPoint10 = new UnityEngine.Vector2(UnityEngine.Screen.width * (minimap.rect.x + pos10.x * minimap.rect.width),UnityEngine.Screen.height * (1 - (minimap.rect.y + pos10.y * minimap.rect.height)));
-			UnityEngine.GUIUtility.RotateAroundPivot(x10,pivotPoint10);
+			UnityEngine.GUIUtility.RotateAroundPivot(angle10,pivotPoint10);
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width * (minimap.rect.x + pos10.x * minimap.rect.width) - 0.5f,UnityEngine.Screen.height * (1 - (minimap.rect.y + pos10.y * minimap.rect.height)) - 7.5f,5,5),aiarrow);
 			UnityEngine.GUI.matrix = matrixBackup10;
 		}
