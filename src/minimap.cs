@@ -24,8 +24,7 @@ public class minimap : MonoBehaviour
 		float coordinates = this.target.transform.position.z;
 		Vector3 pos = this.transform.position;
 		pos.z = coordinates;
-		Vector3 value;
-		this.transform.position = value = pos;
+		this.transform.position = pos;
 	}
 
 	public virtual void Main()

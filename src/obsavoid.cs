@@ -18,20 +18,20 @@ public class obsavoid : MonoBehaviour
 	{
 		// Unit length, so a single hit normal scaled by 50 outweighs the pull toward the target.
 		Vector3 moveTowards = (this.target.position - this.transform.position).normalized;
-		RaycastHit hit = default(RaycastHit);
-		Debug.DrawRay(this.transform.position, this.transform.forward * (float)20, (Color)Color.yellow);
+		RaycastHit hit;
+		Debug.DrawRay(this.transform.position, this.transform.forward * 20, Color.yellow);
 		// Hits on this object's own transform are ignored so it never steers away from itself.
-		if (Physics.Raycast(this.transform.position, this.transform.forward, out hit, (float)20) && hit.transform != this.transform)
-			moveTowards += hit.normal * (float)50;
+		if (Physics.Raycast(this.transform.position, this.transform.forward, out hit, 20) && hit.transform != this.transform)
+			moveTowards += hit.normal * 50;
 		// Two extra rays 2 units to each side catch obstacles the centre ray would pass beside.
-		Vector3 leftRayPos = this.transform.position + this.transform.right * (float)-2;
-		Vector3 rightRayPos = this.transform.position + this.transform.right * (float)2;
-		Debug.DrawRay(leftRayPos, this.transform.forward * (float)20, (Color)Color.red);
-		if (Physics.Raycast(leftRayPos, this.transform.forward, out hit, (float)20) && hit.transform != this.transform)
-			moveTowards += hit.normal * (float)50;
-		Debug.DrawRay(rightRayPos, this.transform.forward * (float)20, (Color)Color.red);
-		if (Physics.Raycast(rightRayPos, this.transform.forward, out hit, (float)20) && hit.transform != this.transform)
-			moveTowards += hit.normal * (float)50;
+		Vector3 leftRayPos = this.transform.position + this.transform.right * -2;
+		Vector3 rightRayPos = this.transform.position + this.transform.right * 2;
+		Debug.DrawRay(leftRayPos, this.transform.forward * 20, Color.red);
+		if (Physics.Raycast(leftRayPos, this.transform.forward, out hit, 20) && hit.transform != this.transform)
+			moveTowards += hit.normal * 50;
+		Debug.DrawRay(rightRayPos, this.transform.forward * 20, Color.red);
+		if (Physics.Raycast(rightRayPos, this.transform.forward, out hit, 20) && hit.transform != this.transform)
+			moveTowards += hit.normal * 50;
 		Quaternion rotation = Quaternion.LookRotation(moveTowards);
 		// Using Time.deltaTime as the blend fraction gives a gradual turn instead of snapping to
 		// the new heading.
