@@ -54,8 +54,7 @@ public class slowmotion : MonoBehaviour {
 			minimap.SetActive (false);
 			cm.SetActive (false);
 			// Needs a scene object named "Car" carrying a guiscreen, or this throws.
-			guiscreen bw = GameObject.Find ("Car").GetComponent<guiscreen> ();
-			bw.enabled = false;
+			GameObject.Find ("Car").GetComponent<guiscreen> ().enabled = false;
 			gui.SetActive (false);
 			vcpad.SetActive (false);
 			StartCoroutine (countdown ());
@@ -84,22 +83,22 @@ public class slowmotion : MonoBehaviour {
 			// A bump is counted when the contact ends, not when it starts.
 			Time.timeScale = 1f;
 			went = went + 1;
-			FireRocket();
+			ThrowTyres();
 		}
 	}
 
-	void FireRocket() {
-		// Fires only on the exact tenth bump, so the tyres spawn once.
+	void ThrowTyres() {
+		// Throws only on the exact tenth bump, so the tyres spawn once.
 		if(went == 10){     
-			Rigidbody rktClone = (Rigidbody)Instantiate(tyre,tyres.transform.position,transform.rotation);
-			rktClone.AddForce(tyres.forward*speed);
-			Rigidbody rktClone1 = (Rigidbody)Instantiate(tyre1,tyres1.transform.position,transform.rotation);
-			rktClone1.velocity = transform.forward*speed;
+			Rigidbody tyreClone = (Rigidbody)Instantiate(tyre,tyres.transform.position,transform.rotation);
+			tyreClone.AddForce(tyres.forward*speed);
+			Rigidbody tyreClone1 = (Rigidbody)Instantiate(tyre1,tyres1.transform.position,transform.rotation);
+			tyreClone1.velocity = transform.forward*speed;
 
-			Rigidbody rktClone2 = (Rigidbody)Instantiate(tyre2,tyres2.transform.position,transform.rotation);
-			rktClone2.AddForce(tyres2.forward*speed);
-			Rigidbody rktClone3 = (Rigidbody)Instantiate(tyre3,tyres3.transform.position,transform.rotation);
-			rktClone3.AddForce(tyres3.forward*speed);
+			Rigidbody tyreClone2 = (Rigidbody)Instantiate(tyre2,tyres2.transform.position,transform.rotation);
+			tyreClone2.AddForce(tyres2.forward*speed);
+			Rigidbody tyreClone3 = (Rigidbody)Instantiate(tyre3,tyres3.transform.position,transform.rotation);
+			tyreClone3.AddForce(tyres3.forward*speed);
 		}
 	}
 	void OnGUI()
