@@ -133,8 +133,7 @@ public class vid : MonoBehaviour
 		// Repeats on every GUI pass while open. timeScale 0 freezes time-scaled play, but OnGUI
 		// keeps running. Needs an object named "Car" with guiscreen, or Find yields null.
 		Time.timeScale = 0;
-		guiscreen gui0 = GameObject.Find ("Car").GetComponent<guiscreen>();
-		gui0.enabled = false;
+		GameObject.Find ("Car").GetComponent<guiscreen>().enabled = false;
 		pause.SetActive (false);
 		mp.SetActive (false);
 		gui.SetActive (false);
@@ -260,8 +259,7 @@ public class vid : MonoBehaviour
 
             reco = false;
             Time.timeScale = 1;
-            guiscreen gui1 = GameObject.Find ("Car").GetComponent<guiscreen>();
-            gui1.enabled = true;
+            GameObject.Find ("Car").GetComponent<guiscreen>().enabled = true;
             pause.SetActive (true);
             mp.SetActive (true);
             gui.SetActive (true);

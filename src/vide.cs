@@ -130,8 +130,7 @@ public class vide : MonoBehaviour
 		// Repeats on every GUI pass while open. timeScale 0 freezes time-scaled play, but OnGUI
 		// keeps running. Needs an object named "Car" with guiscreen, or Find yields null.
 		Time.timeScale = 0;
-		guiscreen gui0 = GameObject.Find ("Car").GetComponent<guiscreen>();
-		gui0.enabled = false;
+		GameObject.Find ("Car").GetComponent<guiscreen>().enabled = false;
 		pause.SetActive (false);
 		mp.SetActive (false);
 		gui.SetActive (false);
@@ -255,8 +254,7 @@ public class vide : MonoBehaviour
 
             reco = false;
             Time.timeScale = 1;
-            guiscreen gui1 = GameObject.Find ("Car").GetComponent<guiscreen>();
-            gui1.enabled = true;
+            GameObject.Find ("Car").GetComponent<guiscreen>().enabled = true;
             pause.SetActive (true);
             mp.SetActive (true);
             gui.SetActive (true);

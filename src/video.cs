@@ -133,8 +133,7 @@ public class video : MonoBehaviour
 		// Repeats on every GUI pass while open. timeScale 0 freezes time-scaled play, but OnGUI
 		// keeps running. Needs an object named "Car" with onegui, or Find yields null.
 		Time.timeScale = 0;
-		onegui gui0 = GameObject.Find ("Car").GetComponent<onegui>();
-		gui0.enabled = false;
+		GameObject.Find ("Car").GetComponent<onegui>().enabled = false;
 		pause.SetActive (false);
 		mp.SetActive (false);
 		gui.SetActive (false);
@@ -261,8 +260,7 @@ public class video : MonoBehaviour
 
             reco = false;
             Time.timeScale = 1;
-            onegui gui1 = GameObject.Find ("Car").GetComponent<onegui>();
-            gui1.enabled = true;
+            GameObject.Find ("Car").GetComponent<onegui>().enabled = true;
             pause.SetActive (true);
             mp.SetActive (true);
             gui.SetActive (true);

@@ -93,13 +93,13 @@ public class vides : MonoBehaviour {
 	public void campos(){
 
 		
-		int dims = Mathf.RoundToInt(Screen.width * 0.5f - Screen.height * 0.075f);
-		int alt = Mathf.RoundToInt(Screen.height * 0.1f);
-		int wid = Mathf.RoundToInt(Screen.height * 0.15f);
+		int positionX = Mathf.RoundToInt(Screen.width * 0.5f - Screen.height * 0.075f);
+		int positionY = Mathf.RoundToInt(Screen.height * 0.1f);
+		int sideWidth = Mathf.RoundToInt(Screen.height * 0.15f);
 		
-		Everyplay.FaceCamSetPreviewPositionX(dims);
-		Everyplay.FaceCamSetPreviewPositionY( alt);
-		Everyplay.FaceCamSetPreviewSideWidth( wid);
+		Everyplay.FaceCamSetPreviewPositionX(positionX);
+		Everyplay.FaceCamSetPreviewPositionY( positionY);
+		Everyplay.FaceCamSetPreviewSideWidth( sideWidth);
 		
 
 		
@@ -116,8 +116,7 @@ public class vides : MonoBehaviour {
 	{
 		Time.timeScale =0;
 		
-		guiscreen sdk = (guiscreen) GameObject.Find("Car").GetComponent("guiscreen");
-		sdk.enabled = false;
+		((guiscreen) GameObject.Find("Car").GetComponent("guiscreen")).enabled = false;
 		pause.SetActive(false);
 		mp.SetActive(false);
 		gui.SetActive(false);
@@ -208,8 +207,7 @@ public class vides : MonoBehaviour {
 			reco = false;
 			Time.timeScale = 1;
 			
-			guiscreen lip = (guiscreen) GameObject.Find("Car").GetComponent("guiscreen");
-			lip.enabled = true;
+			((guiscreen) GameObject.Find("Car").GetComponent("guiscreen")).enabled = true;
 			pause.SetActive(true);
 			mp.SetActive(true);
 			gui.SetActive(true);
