@@ -22,7 +22,7 @@ public class result : MonoBehaviour {
 	private int temp1, temp2, temp3;
 
 	void Start () {
-		StartCoroutine(firetv());
+		StartCoroutine(startClock());
 	}
 	/// <summary>
 	/// arrange sorts these arrays in place, so each frame first restores the unsorted order. That
@@ -111,7 +111,7 @@ public class result : MonoBehaviour {
 	/// <summary>
 	/// The clock starts only after six seconds.
 	/// </summary>
-	IEnumerator firetv()
+	IEnumerator startClock()
 	{
 		yield return new WaitForSeconds(6);
 		going = true;

@@ -22,7 +22,7 @@ public class result2 : MonoBehaviour {
 	private int temp1, temp2, temp3;
 
 	void Start () {
-		StartCoroutine(fire());
+		StartCoroutine(startClock());
 	}
 	/// <summary>
 	/// arrange sorts in place, so every frame rebuilds all eleven entries in slot order. Without
@@ -120,7 +120,7 @@ public class result2 : MonoBehaviour {
 	/// <summary>
 	/// The clock shows nothing until six seconds after start.
 	/// </summary>
-	IEnumerator fire()
+	IEnumerator startClock()
 	{
 		yield return new WaitForSeconds(6);
 		chalo = true;
