@@ -23,14 +23,14 @@ public class ainew : MonoBehaviour
 		Ray right = new Ray (transform.position, transform.TransformDirection (Vector3.right));
 		Ray left = new Ray (transform.position, transform.TransformDirection (Vector3.left));
 
-		Vector3 forward = frontpoint.transform.TransformDirection (Vector3.forward) * 10;
-		Vector3 leftt = frontpoint.transform.TransformDirection (Vector3.left) * 5;
-		Vector3 rightt = frontpoint.transform.TransformDirection (Vector3.right) * 5;
+		Vector3 forwardLine = frontpoint.transform.TransformDirection (Vector3.forward) * 10;
+		Vector3 leftLine = frontpoint.transform.TransformDirection (Vector3.left) * 5;
+		Vector3 rightLine = frontpoint.transform.TransformDirection (Vector3.right) * 5;
 
 		// These lines only show in the Scene view; the raycasts do not use them.
-		Debug.DrawRay (frontpoint.transform.position, forward, Color.green);
-		Debug.DrawRay (frontpoint.transform.position, leftt, Color.red);
-		Debug.DrawRay (frontpoint.transform.position, rightt, Color.yellow);
+		Debug.DrawRay (frontpoint.transform.position, forwardLine, Color.green);
+		Debug.DrawRay (frontpoint.transform.position, leftLine, Color.red);
+		Debug.DrawRay (frontpoint.transform.position, rightLine, Color.yellow);
 		if (Physics.Raycast (front, out hit, dist)) {
 			if (hit.collider.tag == "AI1" || hit.collider.tag == "AI2" || hit.collider.tag == "AI3" || hit.collider.tag == "AI4" || hit.collider.tag == "AI5" || hit.collider.tag == "AI6") {
 				Debug.Log ("Maar di");
