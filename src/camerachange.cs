@@ -10,7 +10,7 @@ public GameObject discbrake;
 /// <summary>
 /// The first press shows cameras[1].
 /// </summary>
-int i =1;
+int next =1;
 	// Use this for initialization
 	void Start () 
 	{
@@ -27,22 +27,22 @@ foreach (Touch touch in Input.touches)
 {
 if (touch.phase == TouchPhase.Began && button.HitTest(touch.position))
 {
-cameras[i].SetActive(true);
+cameras[next].SetActive(true);
 }
 else if (touch.phase == TouchPhase.Ended && button.HitTest(touch.position))
 {
 for(int k=0;k<cameras.Length;k++)
 {
-if(k!=i)
+if(k!=next)
 {
 cameras[k].SetActive(false);
 }
 }
-i++;
+next++;
 // Wraps after index 2, so cameras needs three entries, and any beyond the third never show.
-if(i>2)
+if(next>2)
 {
-i=0;
+next=0;
 }
 
 }
