@@ -10,8 +10,8 @@ public class home2 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		thisLanguageManager = LanguageManager.Instance;
-		string lan = PlayerPrefs.GetString ("lang");
-		thisLanguageManager.ChangeLanguage (lan);
+		string lang = PlayerPrefs.GetString ("lang");
+		thisLanguageManager.ChangeLanguage (lang);
 		cn [0].text = thisLanguageManager.GetTextValue ("Main Menu");
 		cn [1].text = thisLanguageManager.GetTextValue ("Restart");
 
