@@ -21,9 +21,8 @@ public class minimap : MonoBehaviour
 	public virtual void Update()
 	{
 		// Reads the target each frame, so target must be assigned.
-		float coordinates = this.target.transform.position.z;
 		Vector3 pos = this.transform.position;
-		pos.z = coordinates;
+		pos.z = this.target.transform.position.z;
 		this.transform.position = pos;
 	}
 
